@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Support.UI;
 using Xunit;
@@ -7,6 +8,29 @@ namespace DataVille.Tests
 {
     public class ListViewAssistTests
     {
+        /// <summary>
+        /// Selects the given rows of six, moves them, and returns the new order.
+        /// </summary>
+        private static string Move(int nAmount, params int[] anRows)
+        {
+            ListView zList = new ListView { MultiSelect = true };
+            zList.CreateControl();
+            zList.Items.AddRange("012345".Select(cName => new ListViewItem(cName.ToString())).ToArray());
+            foreach (int nRow in anRows)
+                zList.Items[nRow].Selected = true;
+            ListViewAssist.MoveListViewItems(zList, nAmount);
+            return string.Concat(zList.Items.Cast<ListViewItem>().Select(zItem => zItem.Text));
+        }
+
+        [Fact]
+        public void MoveListViewItemsMovesTheSelectionOneRowUntilAnEdge()
+        {
+            Assert.Equal("103425", Move(-1, 1, 3, 4));
+            Assert.Equal("021534", Move(1, 1, 3, 4));
+            Assert.Equal("012345", Move(-1, 0, 1));
+            Assert.Equal("012345", Move(1, 4, 5));
+        }
+
         [Fact]
         public void AddColumnAddsAndReturnsTheColumn()
         {

@@ -99,6 +99,7 @@ namespace DataVille
             // Key strokes can be bought any number of times, so UpdateUnlockState is not needed
             // here.
             UserState.Instance.KeyStrokes += 50;
+            StatusMDI.Instance.UpdateStatus();
         }
 
 

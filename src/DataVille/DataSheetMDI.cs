@@ -223,6 +223,7 @@ namespace DataVille
 
                     //reclaim keystrokes on escape
                     uS.KeyStrokes += m_nUsedKeyStrokes;
+                    StatusMDI.Instance.UpdateStatus();
                     break;
                 case Keys.Return:
                     // The Tag holds the subitem chosen in listViewData_MouseUp. The edit is saved
@@ -267,10 +268,13 @@ namespace DataVille
                 //cheat
                 case Keys.F6:
                     uS.HardCash += 10;
+                    StatusMDI.Instance.UpdateStatus();
                     break;
                 //cheat
                 case Keys.F7:
                     uS.XP += 25;
+                    UpdateColumns();
+                    StatusMDI.Instance.UpdateStatus();
                     break;
                 default:
                     // Every other key, including navigation keys, costs one keystroke, even when
@@ -278,6 +282,10 @@ namespace DataVille
                     m_nUsedKeyStrokes++;
                     uS.KeyStrokes -= 1;
                     StatusMDI.Instance.UpdateStatus();
+
+                    // Shifted characters type nothing until the shop's unlock is bought.
+                    if (e.Shift && !uS.EnableShiftKey)
+                        e.SuppressKeyPress = true;
 
                     // When keystrokes reach zero, this key is suppressed and the text typed so far
                     // is saved before the editor closes.

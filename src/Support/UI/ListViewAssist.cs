@@ -42,7 +42,7 @@ namespace Support.UI
 			if ( 0 >= lv.SelectedItems.Count ) return;
 
 			// alItems collects the selected items. The loop below walks them in selection order
-			// and tries to place them by row index.
+			// and places them by row index.
 			alItems = new ArrayList( );
 
 			// sort items added to the array
@@ -53,13 +53,13 @@ namespace Support.UI
 
 				for( int j = 0; j < alItems.Count; j++ )
 				{
-					// This appends instead of inserting, and it can add the same item more than
-					// once. Count on alItems for nothing more than holding every selected item at
-					// least once.
+					// The item goes in before the first one with a higher row, so alItems stays
+					// in row order and holds each selected item once.
 					if( lv.SelectedItems[i].Index < ((ListViewItem)alItems[j]).Index )
 					{
-						alItems.Add( lv.SelectedItems[i] );
+						alItems.Insert( j, lv.SelectedItems[i] );
 						bAdded = true;
+						break;
 					}
 				}
 
