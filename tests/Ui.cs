@@ -97,6 +97,24 @@ namespace DataVille.Tests
             }
         }
 
+        /// <summary>
+        /// A GameRandom that returns the given rolls in order.
+        /// </summary>
+        public class Rolls : Random
+        {
+            private readonly Queue<int> m_zRolls;
+
+            public Rolls(params int[] anRolls)
+            {
+                m_zRolls = new Queue<int>(anRolls);
+            }
+
+            public override int Next(int nMax)
+            {
+                return m_zRolls.Dequeue();
+            }
+        }
+
         public void Dispose()
         {
             m_zTimer.Stop();
