@@ -23,12 +23,15 @@ namespace DataVille.Tests
         }
 
         [Fact]
-        public void MoveListViewItemsMovesTheSelectionOneRowUntilAnEdge()
+        public void MoveListViewItemsMovesTheSelectionByTheAmountUntilAnEdge()
         {
             Assert.Equal("103425", Move(-1, 1, 3, 4));
             Assert.Equal("021534", Move(1, 1, 3, 4));
             Assert.Equal("012345", Move(-1, 0, 1));
             Assert.Equal("012345", Move(1, 4, 5));
+            Assert.Equal("024153", Move(2, 1, 3));
+            Assert.Equal("120345", Move(-2, 1, 2));
+            Assert.Equal("012354", Move(2, 4));
         }
 
         [Fact]

@@ -126,12 +126,12 @@ namespace Support.UI
 
 					lv.Items.RemoveAt( nNewRow );
 					// Removing before inserting shifts every later row up by one. So nNewRow +
-					// nAmount is measured against the shortened list.
-					lv.Items.Insert( nNewRow + nAmount, lvItemTemp );
+					// nAmount is measured against the shortened list. The selected items after this one
+					// still need the rows below it, so it stops above them.
+					lv.Items.Insert( Math.Min( lv.Items.Count - ( alItems.Count - 1 - index ), nNewRow + nAmount ), lvItemTemp );
 
-					// index steps by -nAmount. For nAmount 1 the walk goes from the end toward
-					// index 0. For nAmount -1 it goes from the start toward the end.
-					index -= nAmount;
+					// index steps by one item whatever nAmount is, from the end toward index 0.
+					index--;
 				}
 			}
 
@@ -143,9 +143,10 @@ namespace Support.UI
 					nNewRow = lvItemTemp.Index;
 
 					lv.Items.RemoveAt( nNewRow );
-					lv.Items.Insert( nNewRow + nAmount, lvItemTemp );
+					// The selected items before this one hold the rows above it, so it stops below them.
+					lv.Items.Insert( Math.Max( index, nNewRow + nAmount ), lvItemTemp );
 
-					index -= nAmount;
+					index++;
 				}
 			}
 		}
