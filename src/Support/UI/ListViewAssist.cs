@@ -34,7 +34,7 @@ namespace Support.UI
 			ArrayList alItems		  = null;
 			ListViewItem lvItemTemp	  = null;
 			bool bAdded				  = false;
-			int nNewRow				  = 0;
+			int nOldRow				  = 0;
 			int nCurrentCount		  = 0; 
 			int index				  = -1;
 
@@ -122,13 +122,13 @@ namespace Support.UI
 				while( -1 < index )
 				{
 					lvItemTemp = (ListViewItem)alItems[ index ];
-					nNewRow = lvItemTemp.Index;
+					nOldRow = lvItemTemp.Index;
 
-					lv.Items.RemoveAt( nNewRow );
-					// Removing before inserting shifts every later row up by one. So nNewRow +
+					lv.Items.RemoveAt( nOldRow );
+					// Removing before inserting shifts every later row up by one. So nOldRow +
 					// nAmount is measured against the shortened list. The selected items after this one
 					// still need the rows below it, so it stops above them.
-					lv.Items.Insert( Math.Min( lv.Items.Count - ( alItems.Count - 1 - index ), nNewRow + nAmount ), lvItemTemp );
+					lv.Items.Insert( Math.Min( lv.Items.Count - ( alItems.Count - 1 - index ), nOldRow + nAmount ), lvItemTemp );
 
 					// index steps by one item whatever nAmount is, from the end toward index 0.
 					index--;
@@ -140,11 +140,11 @@ namespace Support.UI
 				while( index < alItems.Count )
 				{
 					lvItemTemp = (ListViewItem)alItems[ index ];
-					nNewRow = lvItemTemp.Index;
+					nOldRow = lvItemTemp.Index;
 
-					lv.Items.RemoveAt( nNewRow );
+					lv.Items.RemoveAt( nOldRow );
 					// The selected items before this one hold the rows above it, so it stops below them.
-					lv.Items.Insert( Math.Max( index, nNewRow + nAmount ), lvItemTemp );
+					lv.Items.Insert( Math.Max( index, nOldRow + nAmount ), lvItemTemp );
 
 					index++;
 				}
@@ -194,8 +194,7 @@ namespace Support.UI
             float[] fWidths;
             int nCompleteWidth, i, j, k;
 
-            System.Drawing.Size size = lvInput.ClientSize;
-            if (0 == size.Width)
+            if (0 == lvInput.ClientSize.Width)
                 return;
 
             // Hiding the control and suspending layout keeps it from repainting once for each
@@ -215,7 +214,7 @@ namespace Support.UI
             {
                 // Each column keeps its share of the total. For example, widths 80 and 240 give
                 // 0.25 and 0.75, so a 400 wide client becomes 100 and 300.
-                fWidths[j] = (float)lvInput.Columns[j].Width / (float)nCompleteWidth;
+                fWidths[j] = (float)lvInput.Columns[j].Width / nCompleteWidth;
             }
 
             for (k = 0; k < lvInput.Columns.Count; ++k)
