@@ -172,7 +172,7 @@ namespace DataVille
             // Column names come from the DataColumnNames values cast from each index.
             for (int i = listViewData.Columns.Count; i <= UserState.Instance.UnlockColumnIndex; i++)
             {
-                Support.UI.ListViewAssist.AddColumn(((DataColumnNames)(i)).ToString(), 80, listViewData);
+                Support.UI.ListViewAssist.AddColumn(((DataColumnNames)i).ToString(), 80, listViewData);
             }
 
             foreach (ListViewItem item in listViewData.Items)
@@ -342,7 +342,7 @@ namespace DataVille
             {
                 // The cursor position is read again here and converted to list coordinates,
                 // instead of using e.Location.
-                Point clientPoint = listViewData.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                Point clientPoint = listViewData.PointToClient(Control.MousePosition);
 
                 // A right click with nothing selected selects the row under the cursor.
                 if (listViewData.SelectedItems.Count == 0)
